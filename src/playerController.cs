@@ -89,15 +89,15 @@ public class playerController : MonoBehaviour {
 			if (fartSound.GetComponent <AudioSource> ().isPlaying == false) {
 				fartSound.GetComponent <AudioSource> ().Play();
 			}
-			// A projectile is spawned even at zero ammo; only the counter stops at 0.
+			// A projectile is spawned only while ammo is left.
 			if (poopsAmount > 0) {
 				poopsAmount--;
-			}
 			GameObject currentPoop = Instantiate(daPoo,poopDispenser.transform.position,Quaternion.identity) as GameObject;
 			// Scale grows with the charge: 0.1 when empty, 0.22 at the full 120.
 			currentPoop.transform.localScale = new Vector3 (poopSize/1000+0.1f,poopSize/1000+0.1f,poopSize/1000+0.1f);
 			// Mass equals the halved charge, so an uncharged drop has mass 0.
 			currentPoop.GetComponent<Rigidbody>().mass = poopCons;
+			}
 		}
 
 		// Bombs need a remaining count and tick the bomb goal on the checklist.
