@@ -46,19 +46,11 @@ namespace UnityEngine {
 
 		public static void Frame () {
 			StartNew ();
-			foreach (MonoBehaviour script in Running ()) {
-				if (script.enabled && script.gameObject.live) {
-					script.Call ("Update", null);
-				}
-			}
+			CallAll ("Update");
 			foreach (Routine routine in routines.ToList ()) {
 				routine.Resume ();
 			}
-			foreach (MonoBehaviour script in Running ()) {
-				if (script.enabled && script.gameObject.live) {
-					script.Call ("FixedUpdate", null);
-				}
-			}
+			CallAll ("FixedUpdate");
 			foreach (Rigidbody body in objects.Where (o => o.live).SelectMany (o => o.components.OfType<Rigidbody> ()).ToList ()) {
 				body.Move ();
 			}
@@ -85,8 +77,14 @@ namespace UnityEngine {
 			Sweep ();
 		}
 
-		static List<MonoBehaviour> Running () => objects.Where (o => o.live)
-			.SelectMany (o => o.components.OfType<MonoBehaviour> ()).Where (s => s.started).ToList ();
+		// Each started script, unless an earlier one in the same pass turned it or its object off.
+		static void CallAll (string methodName) {
+			foreach (MonoBehaviour script in objects.SelectMany (o => o.components.OfType<MonoBehaviour> ()).Where (s => s.started).ToList ()) {
+				if (script.enabled && script.gameObject.live) {
+					script.Call (methodName, null);
+				}
+			}
+		}
 
 		// Every script of an active object gets Start once before anything else reaches it.
 		static void StartNew () {

@@ -8,7 +8,7 @@ using System.Reflection;
 
 namespace UnityEngine {
 	public class Object {
-		public virtual string name { get; set; }
+		public string name { get; set; }
 
 		internal virtual Object Clone () => (Object)MemberwiseClone ();
 
@@ -32,11 +32,6 @@ namespace UnityEngine {
 	public class Component : Object {
 		public GameObject gameObject { get; internal set; }
 		public Transform transform => gameObject.transform;
-
-		public override string name {
-			get => gameObject.name;
-			set => gameObject.name = value;
-		}
 
 		public T GetComponent<T> () where T : Component => gameObject.GetComponent<T> ();
 	}
