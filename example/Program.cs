@@ -31,8 +31,9 @@ public static class Program {
 		string[] words = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
 		string command = words.FirstOrDefault () ?? "";
 		if (keys.Contains (command)) {
+			int frames = words.Length > 1 ? int.Parse (words [1]) : 1;
 			Engine.Hold (command);
-			Frames (words.Length > 1 ? int.Parse (words [1]) : 1);
+			Frames (frames);
 			Engine.Release (command);
 			Frames (1);
 		} else if (command == "hit" && words.Length == 3) {
