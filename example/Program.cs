@@ -50,15 +50,12 @@ public static class Program {
 		} else if (command == "wait" && words.Length == 2) {
 			Frames ((int)Math.Round (float.Parse (words [1], CultureInfo.InvariantCulture) * 60));
 		} else if (command == "look" && words.Length == 2) {
-			return string.Join ("", Named (words [1]).Select (o => o.name + " " + o.transform.position + Animations (o) + "\n")) + Screen ();
+			return string.Concat (Engine.Scene.Where (o => o.name.StartsWith (words [1])).Select (o => o.name + " " + o.transform.position + Animations (o) + "\n")) + Screen ();
 		} else {
 			return "unknown command: " + line;
 		}
 		return Screen ();
 	}
-
-	// Each active object whose name starts with the prefix.
-	public static IEnumerable<GameObject> Named (string prefix) => Engine.Scene.Where (o => o.name.StartsWith (prefix)).ToList ();
 
 	static void Frames (int count) {
 		for (int i = 0; i < count; i++) {
@@ -77,15 +74,15 @@ public static class Program {
 	public static string Screen () {
 		GameObject list = GameObject.Find ("ToPooList");
 		AudioSource music = GameObject.Find ("music").GetComponent<AudioSource> ();
-		IEnumerable<string> marks = typeof (toPooScript).GetFields ()
+		List<string> marks = typeof (toPooScript).GetFields ()
 			.Where (f => f.FieldType == typeof (GameObject) && f.Name.Contains ('_') && ((GameObject)f.GetValue (list.GetComponent<toPooScript> ())).active)
-			.Select (f => f.Name);
+			.Select (f => f.Name).ToList ();
 		return "score " + Label ("ScoreText") + " | combo " + Label ("Combo") + " | droppings " + Label ("PoopsRemaining")
 			+ " | bombs " + Label ("BombsRemaining")
 			+ (GameObject.Find ("StartMenu") != null ? " | start menu" : "")
 			+ (list.transform.position.x < 9999 ? " | checklist" : "")
 			+ (GameObject.Find ("EndScreen") != null ? " | end screen, final score " + Label ("EndScore") : "")
-			+ (marks.Any () ? " | shown: " + string.Join (" ", marks) : "")
+			+ (marks.Count > 0 ? " | shown: " + string.Join (" ", marks) : "")
 			+ (music.isPlaying ? " | music at " + music.volume.ToString (CultureInfo.InvariantCulture) : "");
 	}
 }

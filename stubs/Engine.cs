@@ -51,7 +51,7 @@ namespace UnityEngine {
 				routine.Resume ();
 			}
 			CallAll ("FixedUpdate");
-			foreach (Rigidbody body in objects.Where (o => o.live).SelectMany (o => o.components.OfType<Rigidbody> ()).ToList ()) {
+			foreach (Rigidbody body in Scene.SelectMany (o => o.components.OfType<Rigidbody> ()).ToList ()) {
 				body.Move ();
 			}
 			Sweep ();
