@@ -62,6 +62,7 @@ public class shockwave : MonoBehaviour {
                 scoreBoard.GetComponent<scoreScript>().HeadHit();
                 toPooList.GetComponent<toPooScript>().SoupPoop = true;
                 toPooList.GetComponent<toPooScript>().soupCount++;
+                StopCoroutine("SoupSequence");
                 StartCoroutine("SoupSequence");
                 
 

@@ -113,14 +113,19 @@ namespace UnityEngine {
 			}
 		}
 
-		internal static void Run (MonoBehaviour owner, IEnumerator steps) {
-			Routine routine = new Routine { owner = owner, steps = steps };
+		internal static void Run (MonoBehaviour owner, string name, IEnumerator steps) {
+			Routine routine = new Routine { owner = owner, name = name, steps = steps };
 			routines.Add (routine);
 			routine.Resume ();
 		}
 
+		internal static void Stop (MonoBehaviour owner, string name) {
+			routines.RemoveAll (r => r.owner == owner && r.name == name);
+		}
+
 		class Routine {
 			internal MonoBehaviour owner;
+			internal string name;
 			internal IEnumerator steps;
 			float resumeAt;
 

@@ -49,7 +49,11 @@ namespace UnityEngine {
 		}
 
 		public void StartCoroutine (string methodName) {
-			Engine.Run (this, (IEnumerator)Method (methodName).Invoke (this, null));
+			Engine.Run (this, methodName, (IEnumerator)Method (methodName).Invoke (this, null));
+		}
+
+		public void StopCoroutine (string methodName) {
+			Engine.Stop (this, methodName);
 		}
 
 		MethodInfo Method (string methodName) {
