@@ -51,11 +51,10 @@ public class pooGenics : MonoBehaviour {
         // Wind is applied every frame along the dropping's own right axis, so its direction turns
         // with the spin.
         GetComponent<Rigidbody>().AddForce(transform.right * hero.GetComponent<playerController>().windSpeed);
-        float tempz = transform.position.z;
 
         // Clamps the dropping so it never comes closer to the screen than the indicator while
         // still in flight.
-        if (tempz < zPosInd && restrict)
+        if (transform.position.z < zPosInd && restrict)
         {
             transform.position = new Vector3(transform.position.x, transform.position.y, zPosInd);
         }

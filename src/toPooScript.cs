@@ -146,8 +146,7 @@ public GameObject Unlock_theBomb;
 		// Achievements count as done when their tag is "Achievs", so every crossed-off mark must
 		// carry that tag. Only active objects are found, so hidden crosses are not counted.
 		GameObject[] Achievs = GameObject.FindGameObjectsWithTag("Achievs");
-		int whoCares = Achievs.GetLength(0);
-		achievCount = whoCares;
+		achievCount = Achievs.GetLength(0);
 		// Each tier needs more than the threshold, so unlocks come at 4, 8, 12, 16 and 20
 		// completed achievements. Nothing here resets them, so an unlock stays on for the life of
 		// this object even if the count later drops.
