@@ -34,7 +34,6 @@ public class menuController : MonoBehaviour {
 		// Remembers the checklist's scene position before Close moves it away, so Open can restore
 		// it.
 		poolistPos = toPooList.transform.position;
-		toPooList.transform.position = poolistPos;
 		topooButton.active = false;
 		// The checklist starts hidden, with the button that opens it shown.
 		Close ();
